@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Mission 14's script: MainScriptForAl moves the player to Player_Pos when it briefs the mission and
+/// enables this script on OK.
+/// </summary>
+public class Mission14ManageScript : MonoBehaviour {
+    public Vector3 Player_Pos;
+}

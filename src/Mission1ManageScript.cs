@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Mission 1's script: MainScriptForAl moves the player to Player_pos when it briefs the mission and
+/// enables this script on OK.
+/// </summary>
+public class Mission1ManageScript : MonoBehaviour {
+    public Vector3 Player_pos;
+}
