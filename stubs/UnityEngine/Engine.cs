@@ -70,13 +70,16 @@ namespace UnityEngine
                     Call(script, "OnGUI");
             Keys.Clear();
             Typed = Clicked = null;
-            foreach (var doomed in Doomed)
+            if (Doomed.Count > 0)
             {
-                Console.WriteLine("Destroyed " + doomed.name);
-                Objects.RemoveAll(o => Within(o.transform, doomed.transform));
+                foreach (var doomed in Doomed)
+                {
+                    Console.WriteLine("Destroyed " + doomed.name);
+                    Objects.RemoveAll(o => Within(o.transform, doomed.transform));
+                }
+                Doomed.Clear();
+                invokes.RemoveAll(i => !Objects.Contains(i.script.gameObject));
             }
-            Doomed.Clear();
-            invokes.RemoveAll(i => !Objects.Contains(i.script.gameObject));
             Time.time = (float)now;
             if (Level != null)
             {
