@@ -53,8 +53,8 @@ public class Follow_PlayerCarMission15 : MonoBehaviour {
                 this.transform.position += this.transform.forward * Time.deltaTime * 15;
             }
         }
-        // Mission15Script can also force the close-range catch, independent of Power_to_catch.
-        if (!Follow && Mission15Script.mission15scriptReference.Catch_player)
+        // Mission15Script can also force the close-range catch when Power_to_catch is not set.
+        else if (!Follow && Mission15Script.mission15scriptReference.Catch_player)
         {
                 this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.LookRotation(Player_Car.transform.position - this.transform.position), 15 * Time.deltaTime);
                 this.transform.position += this.transform.forward * Time.deltaTime * 15;

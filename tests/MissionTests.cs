@@ -122,6 +122,10 @@ public class MissionTests : SceneTest
         car.position = police.position + police.forward * 20;
         Engine.Frame();
         Assert.Equal(20 - 15 * 0.02f, Vector3.Distance(police.position, car.position), 3);
+        Mission15Script.mission15scriptReference.Catch_player = true;
+        car.position = police.position + police.forward * 20;
+        Engine.Frame();
+        Assert.Equal(20 - 15 * 0.02f, Vector3.Distance(police.position, car.position), 3);
     }
 
     // The car keeps 40 ahead for the given seconds.
