@@ -19,10 +19,10 @@ public class IndicateOwn : MonoBehaviour {
 	void Update () {
         if (UpDown == false)
         {
-            float Speed2 = 0.05f;
+            float Speed = 0.05f;
 
             this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x,
-                                                             this.gameObject.transform.position.y + Speed2,
+                                                             this.gameObject.transform.position.y + Speed,
                                                               this.gameObject.transform.position.z);
         }
         else if (UpDown == true)
