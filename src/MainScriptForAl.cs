@@ -391,7 +391,7 @@ public class MainScriptForAl : MonoBehaviour {
             GetComponent<Mission5ManageScript>().enabled = true;
             // Mission 5 also sets a run speed of 6.6 and starts its timer from this moment.
             GetComponent<Mission2Script>().Player_.GetComponent<PlayerBehaviour>().runSpeed = 6.6f;
-            Mission5ManageScript.mission5managescriptreernce.StartTime = Time.time;
+            Mission5ManageScript.mission5managescriptreference.StartTime = Time.time;
             GetComponent<Mission2Script>().TimerCounttext.SetActive(true);
         }
         else if (Mission6)

@@ -5,13 +5,13 @@ using UnityEngine;
 /// and on OK enables this script and sets StartTime, the start of its timer.
 /// </summary>
 public class Mission5ManageScript : MonoBehaviour {
-    public static Mission5ManageScript mission5managescriptreernce;
+    public static Mission5ManageScript mission5managescriptreference;
     public Vector3 Player_pos;
     public float StartTime;
 
     // Set while the script is still disabled, so that MissionOk_Button finds it.
     void Awake()
     {
-        mission5managescriptreernce = this;
+        mission5managescriptreference = this;
     }
 }

@@ -51,7 +51,7 @@ public class MissionTests : SceneTest
         float pressed = Time.time;
         PressOk();
         Assert.Equal(6.6f, Find("Player").GetComponent<PlayerBehaviour>().runSpeed);
-        Assert.Equal(pressed, Mission5ManageScript.mission5managescriptreernce.StartTime);
+        Assert.Equal(pressed, Mission5ManageScript.mission5managescriptreference.StartTime);
         Assert.True(Find("TimerText").activeSelf);
         Assert.Equal(Main.GetComponent<Mission5ManageScript>().Player_pos, Find("Player").transform.position);
 
