@@ -87,7 +87,7 @@ public class LevelScript : MonoBehaviour {
 
         // The popup appears and the play button hides 4 seconds after load, whatever the outcome.
         Invoke("PopUp", 4.0f);
-        Showaddds();
+        ShowAds();
     }
 
     void PopUp()
@@ -130,7 +130,7 @@ public class LevelScript : MonoBehaviour {
     
     }
 
-    void Showaddds()
+    void ShowAds()
     {
         if (PlayerPrefs.GetInt("RemoveAdds") == 0)
             Instantiate(AdsPrefab);
